@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Playback
+{
+	/// <summary>
+	/// Holds recorded playback events. It is created empty on first access, and Reset replaces it
+	/// with a new empty log.
+	/// </summary>
+	public class Log : ScriptableObject
+	{
+		private static Log instance;
+
+		public List<TimedEvent> Events = new List<TimedEvent>();
+
+		public static Log Instance
+		{
+			get
+			{
+				if (instance == null)
+				{
+					instance = CreateInstance<Log>();
+				}
+
+				return instance;
+			}
+		}
+
+		public static void Reset()
+		{
+			instance = CreateInstance<Log>();
+		}
+
+		public static void Save()
+		{
+		}
+	}
+}
