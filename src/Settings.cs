@@ -34,6 +34,11 @@ public class Settings : ScriptableObject
 
 	public RouletteChances[] RouletteChances;
 
+	/// <summary>
+	/// Chance, from 0 to 1, that the level-fail panel offers an ad for a time bonus.
+	/// </summary>
+	public float TimeHandicapOnFailChance;
+
 	public AndroidStore AndroidStore;
 	public AdColonySettings AdColonyIOS;
 	public AdColonySettings AdColonyGooglePlay;

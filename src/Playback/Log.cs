@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Playback
@@ -31,8 +33,19 @@ namespace Playback
 			instance = CreateInstance<Log>();
 		}
 
+		/// <summary>
+		/// Writes the log as indented JSON to the "Playback" file. Failures are only logged.
+		/// </summary>
 		public static void Save()
 		{
+			try
+			{
+				File.WriteAllText(Path.Combine(Application.persistentDataPath, "Playback"), JsonUtility.ToJson(Instance, true));
+			}
+			catch (Exception e)
+			{
+				Debug.LogWarning(e);
+			}
 		}
 	}
 }
