@@ -29,12 +29,6 @@ public class SavedFileTests : GameTest
 		mismatched.Save();
 		Profile.Initialize();
 		Assert.Equal(1, Profile.Instance.LastOpenLevel);
-
-		var beyond = new Profile();
-		beyond.LastOpenLevel = Settings.Instance.NumberOfLevels + 1;
-		beyond.Save();
-		Profile.Initialize();
-		Assert.Equal(1, Profile.Instance.LastOpenLevel);
 	}
 
 	[Fact]

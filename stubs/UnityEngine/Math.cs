@@ -6,7 +6,6 @@ namespace UnityEngine
 	/// <summary>
 	/// A point or direction in the plane.
 	/// </summary>
-	[Serializable]
 	public struct Vector2
 	{
 		public float x;
@@ -35,7 +34,6 @@ namespace UnityEngine
 	/// <summary>
 	/// A point or direction in space.
 	/// </summary>
-	[Serializable]
 	public struct Vector3
 	{
 		public float x;
@@ -58,7 +56,6 @@ namespace UnityEngine
 	/// <summary>
 	/// An RGBA colour, each channel from 0 to 1.
 	/// </summary>
-	[Serializable]
 	public struct Color
 	{
 		public float r;
