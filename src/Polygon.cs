@@ -125,8 +125,8 @@ public class Polygon : MonoBehaviour
 			indices.Add(i);
 		}
 
-		// Limits the total number of steps to 2n (12 for a hexagon). Past that, the whole result
-		// is abandoned and comes back empty.
+		// Limits the steps since the last cut to 2n (12 for a hexagon), more than a full pass over
+		// the remaining vertices. Past that, no ear is left and the whole result comes back empty.
 		int count = 2 * vertices.Count;
 		int index = 0;
 		for (int iteration = 0; indices.Count > 2; iteration++)
@@ -175,6 +175,7 @@ public class Polygon : MonoBehaviour
 			indexTriangulation.Add(v1index);
 			indexTriangulation.Add(v3index);
 			indices.RemoveAt(index);
+			iteration = 0;
 			// After the removal, the same position holds the next vertex. Mod wraps it when the
 			// last entry was cut.
 			index = Mod(index, indices.Count);

@@ -61,6 +61,7 @@ public class Profile
 		{
 			return;
 		}
+		resetInvoked = true;
 		instance = new Profile();
 	}
 

@@ -30,11 +30,17 @@ public class LevelPieceTests : GameTest
 	public void EarClippingCutsNMinusTwoTrianglesCoveringACounterClockwisePolygon()
 	{
 		// A concave arrow of area 10: the square 4 by 4 less the notch (0,4) (2,1) (4,4) of area 6.
-		var polygon = NewPolygon(0, 0, 4, 0, 4, 4, 2, 1, 0, 4);
+		AssertTriangulationCovers(10, NewPolygon(0, 0, 4, 0, 4, 4, 2, 1, 0, 4));
+		// Three reflex vertices: finding all seven ears takes more than 2n steps in all.
+		AssertTriangulationCovers(45, NewPolygon(8, 5, 2, 5, 0, 6, 3, 1, 10, 0, 2, 3, 9, 3, 10, 9, 0, 8));
+	}
+
+	private static void AssertTriangulationCovers(float expectedArea, Polygon polygon)
+	{
 		var vertices = polygon.GetVertices();
 		var indices = polygon.GetIndices();
 
-		Assert.Equal(3 * 3, indices.Length);
+		Assert.Equal(3 * (vertices.Length - 2), indices.Length);
 		var area = 0f;
 		for (int i = 0; i < indices.Length; i += 3)
 		{
@@ -43,7 +49,7 @@ public class LevelPieceTests : GameTest
 			Assert.True(cross < 0);
 			area -= cross / 2;
 		}
-		Assert.Equal(10, area, 3);
+		Assert.Equal(expectedArea, area, 3);
 	}
 
 	[Fact]
