@@ -1,5 +1,3 @@
-using System.Linq;
-using PointInTriangle;
 using UnityEngine;
 
 [RequireComponent(typeof(PolygonCollider2D))]
@@ -170,7 +168,7 @@ public class RichPoly : MonoBehaviour
 		mesh.Clear(false);
 		var vertices = polygon.GetVertices();
 		// Mesh vertices need Vector3, and z is 0.
-		mesh.vertices = System.Array.ConvertAll(vertices, v => (Vector3)v).ToArray();
+		mesh.vertices = System.Array.ConvertAll(vertices, v => (Vector3)v);
 		mesh.triangles = polygon.GetIndices();
 		// UVs equal local positions: a vertex at (2, 3) samples uv (2, 3), so the texture tiles
 		// once per unit if it wraps.

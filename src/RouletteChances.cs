@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 /// <summary>
 /// Serializable odds entry listed in Settings.RouletteChances and edited in that asset.
