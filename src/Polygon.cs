@@ -119,28 +119,28 @@ public class Polygon : MonoBehaviour
 		}
 
 		var indexTriangulation = new List<int>();
-		var indices = new List<int>(vertices.Count);
+		var remaining = new List<int>(vertices.Count);
 		for (int i = 0; i < vertices.Count; i++)
 		{
-			indices.Add(i);
+			remaining.Add(i);
 		}
 
 		// Limits the steps since the last cut to 2n (12 for a hexagon), more than a full pass over
 		// the remaining vertices. Past that, no ear is left and the whole result comes back empty.
-		int count = 2 * vertices.Count;
+		int maxIterations = 2 * vertices.Count;
 		int index = 0;
-		for (int iteration = 0; indices.Count > 2; iteration++)
+		for (int iteration = 0; remaining.Count > 2; iteration++)
 		{
-			if (iteration > count)
+			if (iteration > maxIterations)
 			{
 				return emptyTriangulation;
 			}
 
-			int nextIndex = Mod(index + 1, indices.Count);
-			int prevIndex = Mod(index - 1, indices.Count);
-			int v1index = indices[index];
-			int v2index = indices[nextIndex];
-			int v3index = indices[prevIndex];
+			int nextIndex = Mod(index + 1, remaining.Count);
+			int prevIndex = Mod(index - 1, remaining.Count);
+			int v1index = remaining[index];
+			int v2index = remaining[nextIndex];
+			int v3index = remaining[prevIndex];
 			Vector2 v1 = vertices[v1index];
 			Vector2 v2 = vertices[v2index];
 			Vector2 v3 = vertices[v3index];
@@ -148,25 +148,25 @@ public class Polygon : MonoBehaviour
 			// be an ear, so a convex clockwise polygon finds no ear at all.
 			if (Vector3.Cross(v2 - v1, v3 - v1).z < 0)
 			{
-				index = Mod(index + 1, indices.Count);
+				index = Mod(index + 1, remaining.Count);
 				continue;
 			}
 
-			bool earNotCut = true;
+			bool isEar = true;
 			// Tests every remaining vertex except the triangle's own three.
-			for (int j = Mod(nextIndex + 1, indices.Count); j != prevIndex; j = Mod(j + 1, indices.Count))
+			for (int j = Mod(nextIndex + 1, remaining.Count); j != prevIndex; j = Mod(j + 1, remaining.Count))
 			{
-				if (!Calculator.Test(vertices[indices[j]], v3, v1, v2))
+				if (!Calculator.Test(vertices[remaining[j]], v3, v1, v2))
 				{
 					continue;
 				}
 
-				earNotCut = false;
+				isEar = false;
 				break;
 			}
-			if (!earNotCut)
+			if (!isEar)
 			{
-				index = Mod(index + 1, indices.Count);
+				index = Mod(index + 1, remaining.Count);
 				continue;
 			}
 
@@ -174,11 +174,11 @@ public class Polygon : MonoBehaviour
 			indexTriangulation.Add(v2index);
 			indexTriangulation.Add(v1index);
 			indexTriangulation.Add(v3index);
-			indices.RemoveAt(index);
+			remaining.RemoveAt(index);
 			iteration = 0;
 			// After the removal, the same position holds the next vertex. Mod wraps it when the
 			// last entry was cut.
-			index = Mod(index, indices.Count);
+			index = Mod(index, remaining.Count);
 		}
 
 		return indexTriangulation.ToArray();
